@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class M_SpawnerHelper : MonoBehaviour
+{
+    private static M_SpawnerHelper helperComp;   
+
+    /// <summary>
+    /// Lazily makes a hidden, persistent cube carrying this component, so OnLevelWasLoaded keeps
+    /// running across scene loads.
+    /// </summary>
+    public static M_SpawnerHelper GetHelperComp()
+    {
+        if (helperComp == null)
+        {
+            GameObject helperGO = GameObject.Find("M_SpawnerHelper");
+
+            if (helperGO == null)
+            {
+                helperGO = GameObject.CreatePrimitive(PrimitiveType.Cube);                
+                helperGO.GetComponent<Renderer>().enabled = false;
+                helperGO.name = "M_SpawnerHelper";
+                helperComp = helperGO.AddComponent<M_SpawnerHelper>();                
+                DontDestroyOnLoad(helperGO);
+            }            
+        }
+        return helperComp;
+    }
+
+    /// <summary>
+    /// Pooled instances belong to the scene just unloaded, so both pool dictionaries are emptied on
+    /// every level load.
+    /// </summary>
+    void OnLevelWasLoaded(int num)
+    {
+        S_ObjectSpawner<Transform, M_GenericBullet>.ClearOutDictionary();
+        S_ObjectSpawner<Transform>.ClearOutDictionary();
+    }
+}

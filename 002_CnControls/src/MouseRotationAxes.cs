@@ -1,0 +1,8 @@
+public enum MouseRotationAxes
+{
+	/// <summary>
+	/// XAndY is zero, so unset fields start as XAndY.
+	/// </summary>
+	XAndY, XAndZ, YAndZ, X, Y, 
+	Z
+}

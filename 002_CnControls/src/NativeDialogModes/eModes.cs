@@ -1,0 +1,11 @@
+namespace NativeDialogModes
+{
+	public enum eModes
+	{
+		/// <summary>
+		/// WEBVIEW_DIALOG_MODE is zero, so it is the default mode.
+		/// </summary>
+		WEBVIEW_DIALOG_MODE,
+		FAST_APP_SWITCH_SHARE_DIALOG
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class PortalGame : Base {
+	GameObject levelEndObject;
+	bool cursorLocked = true;
+	Texture2D cursor;
+	Vector2 mouseOffset = new Vector2(6,9);
+	public static PortalGame instance;
+	
+public override void NewAwake(){
+		instance = this;
+		// Gravity is global and persists across scenes, so each level resets it.
+		Physics.gravity = new Vector3(0, -9.81f, 0);
+}
+public override void NewStart(){
+		GameObject[] o = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+		// Each object named exactly "LevelEnd" gets its own exit placed as its child.
+		foreach(GameObject go in o){  if (go.name == "LevelEnd"){
+				GameObject pre = Resources.Load("Portal/LevelEnd") as GameObject;
+				Transform transform = go.transform;
+				levelEndObject = go;		
+				levelEndObject = Instantiate(pre, transform.position, transform.rotation) as GameObject;
+				levelEndObject.transform.parent = transform;
+		}}
+		SetupCursor();
+}
+	
+void SetupCursor() {
+	 cursor = Resources.Load("Portal/Images/Cursor") as Texture2D;
+}
+	
+void Update() {
+	
+	if (Input.GetMouseButtonUp(1)) { cursorLocked = !cursorLocked; }
+		Screen.lockCursor =  cursorLocked;
+	
+}
+
+void OnGUI() {
+	GUIHelper.DrawMouseCenteredTexture(cursor, mouseOffset);
+}
+
+void OnApplicationQuit() {
+	// Release the cursor so it is not left locked after quitting.
+	Screen.lockCursor =  false;
+}
+
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using System.Collections;
+
+
+public class adm2 : MonoBehaviour {
+	[SerializeField] private string gameID = "YOUR_UNITY_ADS_GAME_ID";
+	
+	void Awake(){
+	// The second argument turns on Unity Ads test mode.
+	Advertisement.Initialize (gameID, true);
+	}
+
+	/// <summary>
+	/// The pause starts even when no ad is ready; time scale then returns after one frame.
+	/// </summary>
+	public void ShowAd(string zone = "defaultZone") {
+    	StartCoroutine(WaitForAd());
+
+    	if (string.Equals(zone,string.Empty)) {
+        	zone = null;
+	    }
+
+    	ShowOptions _so = new ShowOptions();
+    	_so.resultCallback = AdCallbackhandler;
+
+    	if(Advertisement.isReady(zone)) {
+       	 Advertisement.Show(zone, _so);
+    	}
+}
+
+
+private void AdCallbackhandler(ShowResult r) {
+
+    	switch(r) {
+        case ShowResult.Finished:
+            Debug.Log("Ad Finished. Rewarding player...");
+            break;
+        case ShowResult.Skipped:
+            Debug.Log("Ad skipped. Son, I am dissapointed in you");
+            break;
+        case ShowResult.Failed:
+            Debug.Log("I swear this has never happened to me before");
+            break;
+    	}
+	}
+
+	private IEnumerator WaitForAd()
+	{
+    	float _currentTimeScale = Time.timeScale;
+    	Time.timeScale = 0f;
+
+    	// Waits one frame so Show can begin before isShowing is checked.
+    	yield return null;
+
+    	while (Advertisement.isShowing)
+        yield return null;
+
+    Time.timeScale = _currentTimeScale;
+	}
+}
