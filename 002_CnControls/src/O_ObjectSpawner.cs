@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -83,9 +84,19 @@ public class O_ObjectSpawner<S> where S : Component
         this.prefab = prefab;
     }
 
+    /// <summary>
+    /// Deactivates the entry last handed out once secs seconds have passed. This class is no
+    /// component, so the wait runs on the spawner helper.
+    /// </summary>
     public void Despawn(float secs)
     {
+        M_SpawnerHelper.GetHelperComp().StartCoroutine(DespawnAfter(list[counter], secs));
+    }
 
+    private IEnumerator DespawnAfter(Transform tranT, float secs)
+    {
+        yield return new WaitForSeconds(secs);
+        Despawn(tranT);
     }
 
     private void Despawn(Transform tranT)
