@@ -22,6 +22,11 @@ public abstract class SceneTest
         return camera;
     }
 
+    protected static void AssertNear(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < 0.001f, "expected " + expected + ", got " + actual);
+    }
+
     protected static void Frames(int count)
     {
         for (int i = 0; i < count; i++)

@@ -23,12 +23,14 @@ namespace UnityEngine {
 		internal static List<Object> toDestroy = new List<Object>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+		static bool inFrame;
 
 		/// <summary>
 		/// One frame: Start for new components, FixedUpdate (while time runs), Update, coroutines,
 		/// LateUpdate, OnGUI, then the deferred destroys.
 		/// </summary>
 		public static void Frame () {
+			inFrame = true;
 			foreach (MonoBehaviour mb in Behaviours(false)) {
 				if (mb.started || !Live(mb)) continue;
 				mb.started = true;
@@ -46,6 +48,7 @@ namespace UnityEngine {
 			Time.frameCount++;
 			Time.time += Time.deltaTime;
 			Input.EndFrame();
+			inFrame = false;
 		}
 
 		public static void Reset () {
@@ -55,6 +58,7 @@ namespace UnityEngine {
 			coroutines.Clear();
 			Scenes.Clear();
 			HasQuit = false;
+			inFrame = false;
 			Time.Reset();
 			Input.Reset();
 			Screen.Reset();
@@ -108,13 +112,13 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Runs a coroutine up to its next yield: null or 0 waits a frame, WaitForSeconds waits
-		/// scaled time. A routine whose object is gone or inactive stops.
+		/// Runs a coroutine up to its next yield: null or 0 waits for the next frame, WaitForSeconds
+		/// waits scaled time. A routine whose object is gone or inactive stops.
 		/// </summary>
 		internal static void Resume (Coroutine c) {
 			coroutines.Remove(c);
 			if (!Live(c.owner) || !c.routine.MoveNext()) return;
-			c.resumeFrame = Time.frameCount + 1;
+			c.resumeFrame = inFrame ? Time.frameCount + 1 : Time.frameCount;
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
 			c.resumeTime = wait == null ? 0 : Time.time + wait.seconds;
 			coroutines.Add(c);
