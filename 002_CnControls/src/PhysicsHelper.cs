@@ -52,6 +52,9 @@ public class PhysicsHelper : Base
 		if (hits.Count == 1)
 			return (Vector3)hits[0];
 
+		// Checked from the lowest hit up, so that a floor stacked above the current choice can win.
+		hits.Reverse();
+
 		foreach (Vector3 point in hits)
 		{
 			// A hit above the current choice and closer in height than useHigherWithinDistance is
@@ -160,16 +163,16 @@ public class PhysicsHelper : Base
 
 			//get velocity and convert it to object space
 			Vector3 worldVelocity = rb.velocity;
-			// Each world component scales one transform axis and the results are summed, e.g.
-			// velocity (1,0,0) on an object turned 90 degrees about Y gives that object's right
-			// vector.
+			// Each world component adds its share along right, up and forward, so the result is the
+			// velocity projected on the object's axes, e.g. velocity (1,0,0) on an object turned 90
+			// degrees about Y gives (0,0,1).
 			float d = worldVelocity.x;
 
-			localVelocity = new Vector3(objTransform.right.x * d, objTransform.right.y * d, objTransform.right.z * d);
+			localVelocity = new Vector3(objTransform.right.x * d, objTransform.up.x * d, objTransform.forward.x * d);
 			d = worldVelocity.y;
-			localVelocity = localVelocity + new Vector3(objTransform.up.x * d, objTransform.up.y * d, objTransform.up.z * d);
+			localVelocity = localVelocity + new Vector3(objTransform.right.y * d, objTransform.up.y * d, objTransform.forward.y * d);
 			d = worldVelocity.z;
-			localVelocity = localVelocity + new Vector3(objTransform.forward.x * d, objTransform.forward.y * d, objTransform.forward.z * d);
+			localVelocity = localVelocity + new Vector3(objTransform.right.z * d, objTransform.up.z * d, objTransform.forward.z * d);
 		}
 
 		return localVelocity;
