@@ -13,8 +13,6 @@ namespace UnityEngine {
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2(v.x, v.y); }
-
-		public override string ToString () { return string.Format("({0:F2}, {1:F2})", x, y); }
 	}
 
 	public struct Vector3 {
@@ -139,8 +137,6 @@ namespace UnityEngine {
 
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color blue { get { return new Color(0, 0, 1, 1); } }
-
-		public override string ToString () { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Rect {
@@ -153,8 +149,6 @@ namespace UnityEngine {
 		public bool Contains (Vector2 point) {
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 		}
-
-		public override string ToString () { return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 	}
 
 	/// <summary>
@@ -162,9 +156,6 @@ namespace UnityEngine {
 	/// </summary>
 	public struct Bounds {
 		public Vector3 min, max;
-
-		public Vector3 center { get { return (min + max) / 2; } }
-		public Vector3 size { get { return max - min; } }
 
 		public bool Contains (Vector3 p) {
 			return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;

@@ -86,7 +86,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Sphere, Cube }
 
 	public sealed class GameObject : Object {
 		public string tag = "Untagged";
