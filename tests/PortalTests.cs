@@ -62,6 +62,14 @@ public class PortalTests : SceneTest
         Assert.Null(other.GetComponent<PortalGame>());
     }
 
+    static void RightClick()
+    {
+        Input.SetMouseButton(1, true);
+        Engine.Frame();
+        Input.SetMouseButton(1, false);
+        Engine.Frame();
+    }
+
     [Fact]
     public void PortalGameResetsGravityPlacesLevelEndsAndDrawsATogglableCursor()
     {
@@ -82,18 +90,11 @@ public class PortalTests : SceneTest
         Rect cursor = GUI.drawn[0].Key;
         Assert.Equal(new Rect(100 - 8 + 6, 768 - 200 - 8 + 9, 16, 16), cursor);
 
-        Input.SetMouseButton(1, true);
-        Engine.Frame();
-        Input.SetMouseButton(1, false);
-        Engine.Frame();
+        RightClick();
         Assert.False(Screen.lockCursor);
         Engine.Frame();
         Assert.False(Screen.lockCursor);
-
-        Input.SetMouseButton(1, true);
-        Engine.Frame();
-        Input.SetMouseButton(1, false);
-        Engine.Frame();
+        RightClick();
         Assert.True(Screen.lockCursor);
         Application.Quit();
         Assert.False(Screen.lockCursor);

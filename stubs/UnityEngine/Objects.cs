@@ -76,9 +76,16 @@ namespace UnityEngine {
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			Array typed = Array.CreateInstance(type, found.Count);
-			Array.Copy(found.ToArray(), typed, found.Count);
-			return (Object[])typed;
+			return (Object[])Typed(type, found);
+		}
+
+		/// <summary>
+		/// An array whose element type is the type asked for.
+		/// </summary>
+		internal static Array Typed (Type type, ICollection items) {
+			Array typed = Array.CreateInstance(type, items.Count);
+			items.CopyTo(typed, 0);
+			return typed;
 		}
 
 		internal Object CloneFields () {
@@ -151,9 +158,7 @@ namespace UnityEngine {
 		public Component[] GetComponentsInChildren (Type type) {
 			List<Component> found = new List<Component>();
 			CollectComponents(type, found);
-			Array typed = Array.CreateInstance(type, found.Count);
-			Array.Copy(found.ToArray(), typed, found.Count);
-			return (Component[])typed;
+			return (Component[])Typed(type, found);
 		}
 
 		void CollectComponents (Type type, List<Component> found) {
