@@ -125,7 +125,7 @@ namespace UnityEngine {
 		}
 
 		internal static GameObject GameObjectOf (Object obj) {
-			return obj is Component ? ((Component)obj).gameObject : (GameObject)obj;
+			return obj is Component ? ((Component)obj).gameObject : obj as GameObject;
 		}
 
 		/// <summary>

@@ -42,7 +42,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
-			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
+			GameObject go = Engine.GameObjectOf(target);
 			if (go != null) go.keptOnLoad = true;
 		}
 
@@ -242,26 +242,21 @@ namespace UnityEngine {
 	}
 
 	public class Component : Object {
-		internal GameObject owner;
+		public GameObject gameObject { get; internal set; }
 
-		public GameObject gameObject {
-			get { return owner; }
-			internal set { owner = value; }
-		}
-
-		public Transform transform { get { return owner.transform; } }
+		public Transform transform { get { return gameObject.transform; } }
 
 		public string tag {
-			get { return owner.tag; }
-			set { owner.tag = value; }
+			get { return gameObject.tag; }
+			set { gameObject.tag = value; }
 		}
 
 		public T GetComponent<T> () where T : Component {
-			return owner.GetComponent<T>();
+			return gameObject.GetComponent<T>();
 		}
 
 		public Component GetComponent (Type type) {
-			return owner.GetComponent(type);
+			return gameObject.GetComponent(type);
 		}
 
 		/// <summary>
