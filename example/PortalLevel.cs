@@ -41,8 +41,11 @@ public class PortalLevel
         level.portal.entrance = level.entrance;
         level.portal.exit = level.exit;
 
-        LevelSettings sky = new GameObject("Level Settings").AddComponent<LevelSettings>();
-        sky.bg = new Texture2D(4, 4);
+        // Inactive until bg is set, as a scene sets its fields before Awake.
+        GameObject sky = new GameObject("Level Settings");
+        sky.SetActive(false);
+        sky.AddComponent<LevelSettings>().bg = new Texture2D(4, 4);
+        sky.SetActive(true);
 
         level.levelEnd = new GameObject("LevelEnd");
         level.levelEnd.transform.position = new Vector3(20, 1, 14);

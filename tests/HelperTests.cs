@@ -270,6 +270,8 @@ public class HelperTests : SceneTest
         // The floor 1.5 above the nearest one wins within 2.
         Assert.Equal(1.49f, PhysicsHelper.FindClosestVerticalPosition(Vector3.zero, Vector3.zero, 2, Physics.DefaultRaycastLayers).y, 4);
         Assert.Equal(-0.01f, PhysicsHelper.FindClosestVerticalPosition(Vector3.zero, Vector3.zero, 1, Physics.DefaultRaycastLayers).y, 4);
+        // The floor chosen by that rule, 2.01 away, is nearer than the top one, 2.49 away.
+        Assert.Equal(1.49f, PhysicsHelper.FindClosestVerticalPosition(Vector3.zero, new Vector3(0, 3.5f, 0), 2, Physics.DefaultRaycastLayers).y, 4);
 
         Floor(3, true);
         Assert.Equal(1.5f, PhysicsHelper.FindVerticalPositionBelowPoint(new Vector3(0, 4, 0)).y, 4);

@@ -82,6 +82,10 @@ public class PoolTests : SceneTest
         Assert.Same(second, pool.GetTransform());
         Assert.Same(second.gameObject, pool.GetGameObject());
         Assert.Same(second.GetComponent<M_GenericBullet>(), pool.GetComponent());
+        // Past its size, the copy added from the inactive prefab is handed out active, and once.
+        Transform grown = pool.GetNext();
+        Assert.True(grown.gameObject.activeSelf);
+        Assert.NotSame(grown, pool.GetNext());
 
         Transform other = new GameObject("Ember").transform;
         other.gameObject.AddComponent<M_GenericBullet>();

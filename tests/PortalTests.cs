@@ -127,6 +127,7 @@ public class PortalTests : SceneTest
         Assert.Null(portalCamera.GetComponent<NewMouseLook>());
         Assert.Equal(~(1 << 9), portalCamera.GetComponent<Camera>().cullingMask);
         Assert.Same(level.camera.GetComponent<Camera>(), Camera.main);
+        Assert.NotNull(GameObject.Find("Sphere").GetComponent<Renderer>().sharedMaterial.mainTexture);
         Material[] materials = level.entrance.GetComponent<Renderer>().materials;
         Assert.Equal(new[] { "Alpha Blended", "DepthMask" }, System.Array.ConvertAll(materials, m => m.shader.name));
     }

@@ -34,8 +34,8 @@ public class O_ObjectSpawner<S> where S : Component
     }
 
     /// <summary>
-    /// Activates and returns the first inactive instance. When all are active, it adds one more,
-    /// which keeps the prefab's own active state.
+    /// Activates and returns the first inactive instance. When all are active, it adds one more
+    /// and activates it too.
     /// </summary>
     public Transform GetNext()
     {
@@ -49,7 +49,9 @@ public class O_ObjectSpawner<S> where S : Component
                 return list[i];
             }
         }
-        return AddToList();
+        AddToList();
+        gList[counter].SetActive(true);
+        return list[counter];
     }
 
     /// <summary>

@@ -59,9 +59,11 @@ public class PhysicsHelper : Base
 		{
 			// A hit above the current choice and closer in height than useHigherWithinDistance is
 			// preferred, e.g. with 2 a floor 1.5 higher wins even if farther from
-			// testAgainstPoint; 0 turns this off.
+			// testAgainstPoint; 0 turns this off. Its distance is kept, so later floors are compared
+			// against the floor chosen.
 			if (useHigherWithinDistance != 0 && Mathf.Abs(point.y - returnPoint.y) < useHigherWithinDistance && point.y > returnPoint.y)
 			{
+				dist = Vector3.Distance(point, testAgainstPoint);
 				returnPoint = point;
 			}
 			else
