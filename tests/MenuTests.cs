@@ -246,12 +246,13 @@ public class MenuTests : SceneTest
         menu.XQuitButton = new GameObject("Quit");
         menu.XOptionsScreen = new GameObject("Options Screen");
         menu.XOptionsScreen.SetActive(false);
+        GameObject[] screen = { menu.XPlayButton, menu.XOptionsButton, menu.XQuitButton, menu.XOptionsScreen };
         Engine.Frame();
 
         menu.XOptionsMenu();
-        Assert.Equal(new[] { false, false, false, true }, new[] { menu.XPlayButton, menu.XOptionsButton, menu.XQuitButton, menu.XOptionsScreen }.Select(b => b.activeSelf).ToArray());
+        Assert.Equal(new[] { false, false, false, true }, screen.Select(b => b.activeSelf).ToArray());
         menu.XOptionsScreenBack();
-        Assert.Equal(new[] { true, true, true, false }, new[] { menu.XPlayButton, menu.XOptionsButton, menu.XQuitButton, menu.XOptionsScreen }.Select(b => b.activeSelf).ToArray());
+        Assert.Equal(new[] { true, true, true, false }, screen.Select(b => b.activeSelf).ToArray());
 
         Assert.NotNull(admob.Admob.Instance().bannerSize);
         menu.XPlayGame();
@@ -345,12 +346,13 @@ public class MenuTests : SceneTest
     [Fact]
     public void EnemyLogsWhatHitIt()
     {
+        TextWriter output = System.Console.Out;
         StringWriter log = new StringWriter();
         System.Console.SetOut(log);
         GameObject bullet = new GameObject("Bullet");
         bullet.tag = "bullet";
         new GameObject("Enemy").AddComponent<XEnemy>().gameObject.SendMessage("OnCollisionEnter", new Collision(bullet));
-        System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
+        System.Console.SetOut(output);
         Assert.Contains("au au au\nbullet\n", log.ToString().Replace("\r", ""));
     }
 
