@@ -48,7 +48,11 @@ public static class Program
     {
         Vector3 before = level.player.transform.position;
         for (int i = 0; i < frames; i++)
+        {
+            // The floor holds the player up, so it starts each frame with no vertical speed.
+            body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z);
             Engine.Frame();
+        }
         Transform parent = level.player.transform.parent;
         Console.WriteLine(what + ": velocity " + body.velocity + ", position " + level.player.transform.position
             + ", parent " + (parent == null ? "none" : parent.name)

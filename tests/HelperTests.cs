@@ -219,6 +219,8 @@ public class HelperTests : SceneTest
     [Fact]
     public void ParseToolsReadTaggedValuesAndVariables()
     {
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         Assert.Equal(9, ParseTools.GetIntData("<level>9</level>"));
         Assert.Equal("plain", ParseTools.GetData("plain"));
         Assert.Equal(2.5f, ParseTools.GetFloatData("<f>2.5</f>"));
@@ -227,6 +229,7 @@ public class HelperTests : SceneTest
         Assert.Equal(new Color(1, 0, 0), ParseTools.GetColorData("<c>1 0 0</c>"));
         Assert.Equal(new Color(1, 0, 0, 0.5f), ParseTools.GetColorData("<c>1 0 0 0.5</c>"));
         Assert.Equal(Color.black, ParseTools.GetColorData("<c>1 0</c>"));
+        System.Globalization.CultureInfo.CurrentCulture = culture;
 
         Assert.Equal("b=c", ParseTools.ReadVariable("key", "<tag>x=1 key=b=c</tag>"));
         Assert.Equal("1", ParseTools.ReadVariable("x", "<tag>x=1 key=b=c</tag>"));

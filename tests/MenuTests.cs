@@ -15,7 +15,7 @@ public class MenuTests : SceneTest
 
     static XMainMenu GameList(int position)
     {
-        Engine.Scenes.AddRange(new[] { "Menu", "Main Menu", "XNewGame", "Scene_01", "XReverseTetris", "XMemoryPuzzle", "Catch eggs", "XVirusWars", "FollowMe" });
+        Engine.Scenes.AddRange(new[] { "Menu", "Main Menu", "XNewGame", "Scene_01", "XReverseTetris", "XMemoryPuzzle", "XVirusWars", "FollowMe" });
         XMainMenu menu = new GameObject("Menu").AddComponent<XMainMenu>();
         menu.XButton1 = Label("Row 1", "").gameObject;
         menu.XButton2 = Label("Row 2", "").gameObject;
@@ -99,14 +99,17 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void PlayLoadsTheMainMenuAndQuitButtonsQuit()
+    public void RowsAtTheTopLoadTheirGamesPlayLoadsTheMainMenuAndQuitQuits()
     {
-        XMainMenu menu = GameList(1);
-        menu.XStartGameAtomic();
-        Assert.True(Engine.HasQuit);
-        Assert.False(menu.XFaderImage.activeSelf);
+        GameList(1).XStartGameAtomic();
+        Frames(102);
+        Assert.Equal("XNewGame", Application.loadedLevelName);
+        GameList(1).XStartGameInvaders();
+        Frames(102);
+        Assert.Equal("Scene_01", Application.loadedLevelName);
+        Assert.False(Engine.HasQuit);
 
-        Engine.HasQuit = false;
+        XMainMenu menu = GameList(1);
         menu.XQuitTheFuckingGame();
         Assert.True(Engine.HasQuit);
 

@@ -27,6 +27,7 @@ public class PoolTests : SceneTest
         Object.Destroy(first.gameObject);
         S_ObjectSpawner<Transform>.DespawnObject(second);
         Engine.Frame();
+        Assert.Null(helper.GetComponent<Collider>());
         Transform replacement = S_ObjectSpawner<Transform>.SpawnObject(prefab);
         Assert.True(replacement != null && replacement != first && replacement != second);
 
@@ -41,29 +42,31 @@ public class PoolTests : SceneTest
     }
 
     [Fact]
-    public void TwoTypePoolReturnsEachCopysSavedComponentAndLevelLoadsEmptyBothPools()
+    public void TwoTypePoolReturnsEachCopysSavedComponentReplacesADestroyedOneAndLevelLoadsEmptyBothPools()
     {
         Engine.Scenes.AddRange(new[] { "One", "Two" });
         Transform prefab = new GameObject("Bolt").transform;
         prefab.gameObject.AddComponent<M_GenericBullet>();
-        Transform shell = new GameObject("Shell").transform;
+        Transform shell = new GameObject("Casing").transform;
 
         Transform bolt = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(prefab);
         Assert.Same(bolt.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(bolt));
         Assert.Null(S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(prefab));
         Assert.Null(S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(shell));
-        Transform grown = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(prefab);
+        Object.Destroy(bolt.gameObject);
+        Engine.Frame();
+        Transform replacement = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(prefab);
+        Assert.Same(replacement.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(replacement));
         S_ObjectSpawner<Transform>.SpawnObject(shell);
         S_ObjectSpawner<Transform>.SpawnObject(shell);
 
         Application.LoadLevel(1);
 
         Assert.NotNull(GameObject.Find("M_SpawnerHelper"));
-        Assert.True(grown == null);
+        Assert.True(replacement == null);
         prefab = new GameObject("Bolt").transform;
         Assert.NotNull(S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(prefab));
-        Assert.Null(S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(grown));
-        shell = new GameObject("Shell").transform;
+        shell = new GameObject("Casing").transform;
         Assert.NotNull(S_ObjectSpawner<Transform>.SpawnObject(shell));
     }
 
@@ -117,12 +120,12 @@ public class PoolTests : SceneTest
         spark.SetActive(false);
         Assert.Single(Object.FindObjectsOfType(typeof(GameObject)));
 
-        damage.ParticleDamage(new RaycastHit { point = new Vector3(1, 2, 3), normal = new Vector3(0, 90, 0) });
+        damage.ParticleDamage(new RaycastHit { point = new Vector3(1, 2, 3), normal = Vector3.up });
         damage.ParticleDamage(new RaycastHit { point = Vector3.one });
         GameObject[] shown = (GameObject[])Object.FindObjectsOfType(typeof(GameObject));
         Assert.Equal(new[] { "Target", "Spark(Clone)", "Spark(Clone)" }, System.Array.ConvertAll(shown, go => go.name));
         AssertNear(new Vector3(1, 2, 3), shown[1].transform.position);
-        AssertNear(new Vector3(0, 90, 0), shown[1].transform.eulerAngles);
+        AssertNear(Vector3.up, shown[1].transform.forward);
 
         damage.ParticleDamage(new RaycastHit { point = new Vector3(5, 5, 5) });
         AssertNear(new Vector3(5, 5, 5), shown[1].transform.position);

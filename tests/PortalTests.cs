@@ -37,10 +37,11 @@ public class PortalTests : SceneTest
         Assert.Equal(20, body.velocity.z, 3);
         Engine.Frame();
         Assert.Equal(25, body.velocity.z, 3);
+        Assert.Equal(-4 * 9.81f * 0.02f, body.velocity.y, 3);
 
         Input.SetButton("Jump", true);
         Engine.Frame();
-        Assert.Equal(2 - 9.81f * 0.02f, body.velocity.y, 3);
+        Assert.Equal(Mathf.Sqrt(2 * 2 * 9.81f) - 5 * 9.81f * 0.02f, body.velocity.y, 3);
 
         player.transform.position = new Vector3(0, 3, 0);
         Engine.Frame();
@@ -128,6 +129,7 @@ public class PortalTests : SceneTest
         Assert.Equal(~(1 << 9), portalCamera.GetComponent<Camera>().cullingMask);
         Assert.Same(level.camera.GetComponent<Camera>(), Camera.main);
         Assert.NotNull(GameObject.Find("Sphere").GetComponent<Renderer>().sharedMaterial.mainTexture);
+        Assert.Null(level.floor.GetComponent<Renderer>().sharedMaterial.mainTexture);
         Material[] materials = level.entrance.GetComponent<Renderer>().materials;
         Assert.Equal(new[] { "Alpha Blended", "DepthMask" }, System.Array.ConvertAll(materials, m => m.shader.name));
     }
@@ -193,6 +195,13 @@ public class PortalTests : SceneTest
         player.position = new Vector3(20, 1, 7.6f);
         Engine.Frame();
         AssertNear(new Vector3(0, 1, 7.6f), player.position);
+
+        // Near both portals: in front of the entrance and behind the exit.
+        level.exit.transform.position = new Vector3(4, 1, 9);
+        Engine.Frame();
+        player.position = new Vector3(0, 1, 8.4f);
+        Engine.Frame();
+        AssertNear(new Vector3(4, 1, 9.4f), player.position);
     }
 
     [Fact]

@@ -37,18 +37,18 @@ public class FPSWalker : Base {
 
 			// Apply a force that attempts to reach our target velocity
 			Vector3 velocity = GetComponent<Rigidbody>().velocity;
-			// The clamp limits the change per physics step on each axis, so with maxVelocityChange
-			// 10 a target of 25 from rest is reached over several steps.
+			// The clamp limits the change per physics step on x and z, so with maxVelocityChange 10 a
+			// target of 25 from rest is reached over several steps; vertical speed is left to gravity.
 			Vector3 velocityChange = targetVelocity - velocity;
 			velocityChange.x = Mathf.Clamp(velocityChange.x, -maxVelocityChange, maxVelocityChange);
-			velocityChange.y = Mathf.Clamp(velocityChange.y, -maxVelocityChange, maxVelocityChange);
+			velocityChange.y = 0;
 			velocityChange.z = Mathf.Clamp(velocityChange.z, -maxVelocityChange, maxVelocityChange);
 			GetComponent<Rigidbody>().AddForce(velocityChange, ForceMode.VelocityChange);
 			
 			// Jump
 			if (canJump && Input.GetButton("Jump")) {
-				// This adds jumpHeight units of speed against gravity, so jumpHeight 2 gives 2 m/s
-				// upward, not a 2 m apex.
+				// This adds the speed that rises jumpHeight against gravity, so jumpHeight 2 gives a
+				// 2 m apex.
 				GetComponent<Rigidbody>().velocity += CalculateJumpVerticalSpeed();
 			}
 		}
@@ -79,7 +79,7 @@ public class FPSWalker : Base {
 	Vector3 CalculateJumpVerticalSpeed () {
 		// From the jump height and gravity we deduce the upwards speed 
 		// for the character to reach at the apex.
-		return -Physics.gravity.normalized * jumpHeight;
+		return -Physics.gravity.normalized * Mathf.Sqrt(2 * jumpHeight * Physics.gravity.magnitude);
 	}
 	
 

@@ -15,7 +15,7 @@ public class LevelSettings : Base
         GameObject cameraGO = new GameObject("BG Camera");
         Camera cameraC = cameraGO.AddComponent<Camera>();
 
-        rend.sharedMaterial.mainTexture = bg;
+        rend.material.mainTexture = bg;
         cameraGO.transform.parent = sphere.transform;
 
         MatchRotation rotateC = cameraC.gameObject.AddComponent<MatchRotation>();

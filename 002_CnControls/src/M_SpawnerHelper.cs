@@ -5,8 +5,8 @@ public class M_SpawnerHelper : MonoBehaviour
     private static M_SpawnerHelper helperComp;   
 
     /// <summary>
-    /// Lazily makes a hidden, persistent cube carrying this component, so OnLevelWasLoaded keeps
-    /// running across scene loads.
+    /// Lazily makes a hidden, persistent cube without a collider carrying this component, so
+    /// OnLevelWasLoaded keeps running across scene loads.
     /// </summary>
     public static M_SpawnerHelper GetHelperComp()
     {
@@ -18,10 +18,13 @@ public class M_SpawnerHelper : MonoBehaviour
             {
                 helperGO = GameObject.CreatePrimitive(PrimitiveType.Cube);                
                 helperGO.GetComponent<Renderer>().enabled = false;
+                Destroy(helperGO.GetComponent<Collider>());
                 helperGO.name = "M_SpawnerHelper";
                 helperComp = helperGO.AddComponent<M_SpawnerHelper>();                
                 DontDestroyOnLoad(helperGO);
             }            
+            else
+                helperComp = helperGO.GetComponent<M_SpawnerHelper>();
         }
         return helperComp;
     }

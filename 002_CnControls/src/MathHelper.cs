@@ -120,6 +120,8 @@ public class MathHelper : MonoBehaviour {
 		if (randValue < 1) {
 			
 			int weightedPull = (int)(Random.value*weightedIndexes.Length);
+			// a value of exactly 1 would pull one past the end
+			if (weightedPull == weightedIndexes.Length) weightedPull = 0;
 			returnVal = weightedIndexes[weightedPull];
 			isPulled = true;
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Methods for parsing XML data files.
@@ -11,13 +12,13 @@ using UnityEngine;
 public class ParseTools : MonoBehaviour
 {
 	/// <summary>
-	/// Takes the text between the first '&gt;' and the next '&lt;'; float.Parse uses the current
-	/// culture, so "1.5" may fail where the decimal mark is a comma.
+	/// Takes the text between the first '&gt;' and the next '&lt;'; numbers in the data are read
+	/// with a '.' decimal mark, whatever the device's culture.
 	/// </summary>
 	public static float GetFloatData(string line)
 	{
 		string strippedLine = StripLineTags(line);
-		float returnData = float.Parse(strippedLine);
+		float returnData = float.Parse(strippedLine, CultureInfo.InvariantCulture);
 		return returnData;
 	}
 
@@ -34,7 +35,7 @@ public class ParseTools : MonoBehaviour
 		// Splits on a single space; a double space yields an empty entry and float.Parse throws on
 		// it.
 		string[] data = strippedLine.Split(" "[0]);
-		Vector2 returnVector = new Vector2(float.Parse(data[0]), float.Parse(data[1]));
+		Vector2 returnVector = new Vector2(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture));
 		return returnVector;
 	}
 
@@ -47,7 +48,7 @@ public class ParseTools : MonoBehaviour
 	{
 		string strippedLine = StripLineTags(line);
 		string[] data = strippedLine.Split(separator[0]);
-		Vector3 returnVector = new Vector3(float.Parse(data[0]), float.Parse(data[1]), float.Parse(data[2]));
+		Vector3 returnVector = new Vector3(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture), float.Parse(data[2], CultureInfo.InvariantCulture));
 		return returnVector;
 	}
 
@@ -64,9 +65,9 @@ public class ParseTools : MonoBehaviour
 		// Three values give an opaque colour, four include alpha; any other count yields black
 		// instead of an error.
 		if (data.Length == 3)
-			return new Color(float.Parse(data[0]), float.Parse(data[1]), float.Parse(data[2]));
+			return new Color(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture), float.Parse(data[2], CultureInfo.InvariantCulture));
 		else if (data.Length == 4)
-			return new Color(float.Parse(data[0]), float.Parse(data[1]), float.Parse(data[2]), float.Parse(data[3]));
+			return new Color(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture), float.Parse(data[2], CultureInfo.InvariantCulture), float.Parse(data[3], CultureInfo.InvariantCulture));
 		else
 			return Color.black;
 	}
@@ -78,23 +79,23 @@ public class ParseTools : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the value of the first space-separated token containing the name, e.g. "a=b=c" gives
-	/// "b=c"; a value with spaces is cut at the first space.
+	/// Returns the value of the first space-separated token containing the name and an '=', e.g.
+	/// "a=b=c" gives "b=c"; a value with spaces is cut at the first space.
 	/// </summary>
 	public static string ReadVariable(string variable, string line)
 	{
 		string strippedLine = StripLineTags(line);
-		string[] data = strippedLine.Split(" "[0]);
+		string[] tokens = strippedLine.Split(" "[0]);
 		string varValue = string.Empty;
 
-		for (int i = 0; i < data.Length; i++)
+		for (int i = 0; i < tokens.Length; i++)
 		{
-			string theData = data[i];
+			string theData = tokens[i];
 			// Contains matches substrings, so asking for "id" also matches "uid=3" if it comes
 			// first.
 			if (theData.Contains(variable))
 			{
-				data = theData.Split("="[0]);
+				string[] data = theData.Split("="[0]);
 
 				if (data.Length > 2)
 				{
@@ -121,12 +122,12 @@ public class ParseTools : MonoBehaviour
 	
 	public static string ReadStringVariable(string variable, string line)
 	{
-		// Splits on quotes, so the value is the entry right after the one holding the name; a name
-		// in the last entry reads past the array end.
+		// Splits on quotes, so names stand in the even entries, outside the quotes, and each value
+		// is the entry right after its name.
 		string[] data = line.Split("\""[0]);
 		string varValue = string.Empty;
 		
-		for (int i = 0; i < data.Length; i++)
+		for (int i = 0; i < data.Length - 1; i += 2)
 		{
 			string theData = data[i];
 			// Later matches overwrite earlier ones, so the last occurrence wins.

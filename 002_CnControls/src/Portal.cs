@@ -38,7 +38,7 @@ public class Portal : Base
    
     public float portalSize = 1.0f; 
 
-    private Vector3 prevPlayerLocalPosition = Vector3.zero;
+    private Vector3[] prevPlayerLocalPosition = new Vector3[2];
     private Vector3 prevPosition = Vector3.zero;
 
     public override void NewStart()
@@ -170,13 +170,13 @@ public class Portal : Base
             Vector3 localPosition = mainPlayerTFM.localPosition;
             Vector3 localEulerAngles = mainPlayerTFM.localEulerAngles;
 
-            // A teleport is tried only if the last local z was on the front (>= 0). DoTeleport
-            // also needs the current z < 0, so only front-to-back crossings count.
-            if (prevPlayerLocalPosition.z >= 0)
+            // A teleport is tried only if this portal's last local z was on the front (>= 0).
+            // DoTeleport also needs the current z < 0, so only front-to-back crossings count.
+            if (prevPlayerLocalPosition[isEntrance ? 0 : 1].z >= 0)
             {
                 StartCoroutine(DoTeleport(localPosition, localEulerAngles, isEntrance));
             }
-            prevPlayerLocalPosition = localPosition;
+            prevPlayerLocalPosition[isEntrance ? 0 : 1] = localPosition;
             mainPlayerTFM.parent = oldParent;
             SetPortalCameraPosition(isEntrance);
         }

@@ -21,14 +21,20 @@ public class S_ObjectSpawner<T, S> where T:Component where S:Component
         }
 
         /// <summary>
-        /// Returns the first inactive instance without activating it; when all are busy the pool
-        /// grows by one.
+        /// Returns the first inactive instance without activating it; a destroyed entry is dropped
+        /// with its saved component and replaced. When all are busy the pool grows by one.
         /// </summary>
         public T Next()
         {
             for (int i = 0; i < aList.Count; i++)
             {
-                if (!aList[i].gameObject.activeSelf)
+                if (aList[i] == null)
+                {
+                    aList.RemoveAt(i);
+                    sList.RemoveAt(i);
+                    return AddToList();
+                }
+                else if (!aList[i].gameObject.activeSelf)
                     return aList[i];
             }
             M_SpawnerHelper.GetHelperComp();

@@ -29,7 +29,7 @@ public class S_ObjectSpawner<T> where T : Component
             for (int i = 0; i < aList.Count; i++)
             {
                 // Unity's overloaded == makes a destroyed object compare equal to null.
-                if (aList[i].gameObject == null)
+                if (aList[i] == null)
                 {
                     aList.Remove(aList[i]);
                     return AddToList();

@@ -93,15 +93,17 @@ public class XMainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Second row: position 2 loads Scene_01, 3 XReverseTetris, 4 XMemoryPuzzle.
+    /// Second row: position 1 loads XNewGame, 2 Scene_01, 3 XReverseTetris, 4 XMemoryPuzzle.
     /// </summary>
     public void XStartGameAtomic()
     {
         switch (XMainMenuPos)
         {
             case 1:
-                Debug.Log("Quitter");
-                Application.Quit();
+                XFaderImage.SetActive(true);
+                XFaderImage.GetComponent<XFader>().fadetimer = 0.01f;
+                XFaderImage.GetComponent<XFader>().XFaderState = "XFadeOut";
+                StartCoroutine(XWait2Seconds("XNewGame"));
                 break;
 
             case 2:
@@ -134,7 +136,7 @@ public class XMainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Third row: position 1 loads Catch eggs, 2 XReverseTetris, 3 XMemoryPuzzle, 4 XVirusWars.
+    /// Third row: position 1 loads Scene_01, 2 XReverseTetris, 3 XMemoryPuzzle, 4 XVirusWars.
     /// Each case uses the same fade-then-load sequence.
     /// </summary>
     public void XStartGameInvaders()
@@ -145,7 +147,7 @@ public class XMainMenu : MonoBehaviour
                 XFaderImage.SetActive(true);
                 XFaderImage.GetComponent<XFader>().fadetimer = 0.01f;
                 XFaderImage.GetComponent<XFader>().XFaderState = "XFadeOut";
-                StartCoroutine(XWait2Seconds("Catch eggs"));
+                StartCoroutine(XWait2Seconds("Scene_01"));
                 break;
 
             case 2:

@@ -138,7 +138,7 @@ public class XMenuControl : MonoBehaviour {
 	   //END INGAMEOPTIONS
 	  
 		//AUDIO OPTIONS 
-		if(Xtitle == "A U D I O"){XMenuTitle.GetComponent<Text>().text = "B A C K";}
+		if(Xtitle == "A U D I O"){XMenuTitle.GetComponent<Text>().text = "B A C K";XMenuLevel2 = "options";}
 		if(Xtitle == "GRAPHICS"){XMenuTitle.GetComponent<Text>().text = "A U D I O";}
 		if(Xtitle == "B A C K")
 		{

@@ -47,6 +47,8 @@ private void AdCallbackhandler(ShowResult r) {
 
 	private IEnumerator WaitForAd()
 	{
+    	// At 0 the game is already held, by another wait or a pause, which gives its own scale back.
+    	if (Time.timeScale == 0f) yield break;
     	float _currentTimeScale = Time.timeScale;
     	Time.timeScale = 0f;
 

@@ -12,6 +12,12 @@ public class admobdemo : MonoBehaviour {
 		if(XShowBannerOnStart)XShowBanner("Bottom");
 	}
 
+	// The plug-in outlives the scene, so its handlers let go of this component when it goes.
+	void OnDestroy () {
+		admob.Admob.Instance().bannerEventHandler -= onBannerEvent;
+		admob.Admob.Instance().interstitialEventHandler -= onInterstitialEvent;
+	}
+
 	/// <summary>
 	/// "Bottom" or empty shows the banner at the bottom and "Top" at the top. Any other value shows
 	/// nothing.

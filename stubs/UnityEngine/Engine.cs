@@ -57,6 +57,7 @@ namespace UnityEngine {
 			toDestroy.Clear();
 			coroutines.Clear();
 			Scenes.Clear();
+			GameObject.defaultMaterial = null;
 			HasQuit = false;
 			inFrame = false;
 			Time.Reset();
@@ -133,6 +134,7 @@ namespace UnityEngine {
 		/// </summary>
 		internal static void LoadLevel (int index) {
 			foreach (GameObject go in scene.ToArray()) {
+				if (go.destroyed) continue;
 				Transform root = go.transform;
 				while (root.parent != null) root = root.parent;
 				if (!root.gameObject.keptOnLoad) DestroyNow(go);

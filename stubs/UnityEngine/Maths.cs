@@ -80,6 +80,14 @@ namespace UnityEngine {
 
 		public static Quaternion Euler (Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
+		/// <summary>
+		/// Turns forward onto the direction without roll; a zero direction gives no turn.
+		/// </summary>
+		public static Quaternion LookRotation (Vector3 forward) {
+			Vector3 f = forward.normalized;
+			return Euler((float)(-Math.Asin(f.y) * 180 / Math.PI), (float)(Math.Atan2(f.x, f.z) * 180 / Math.PI), 0);
+		}
+
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
 		/// <summary>
@@ -184,6 +192,7 @@ namespace UnityEngine {
 		public static float Clamp (float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Cos (float f) { return (float)Math.Cos(f); }
 		public static float Floor (float f) { return (float)Math.Floor(f); }
+		public static float Sqrt (float f) { return (float)Math.Sqrt(f); }
 		public static float Abs (float f) { return Math.Abs(f); }
 	}
 

@@ -206,14 +206,16 @@ namespace UnityEngine {
 			return null;
 		}
 
+		internal static Material defaultMaterial;
+
 		/// <summary>
-		/// A sphere or cube of size 1 with a mesh, a renderer with a default material and a matching
-		/// collider.
+		/// A sphere or cube of size 1 with a mesh, a renderer with the one shared default material
+		/// and a matching collider.
 		/// </summary>
 		public static GameObject CreatePrimitive (PrimitiveType type) {
 			GameObject go = new GameObject(type.ToString());
 			go.AddComponent<MeshFilter>().sharedMesh = type == PrimitiveType.Sphere ? Mesh.Sphere() : Mesh.Cube();
-			go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+			go.AddComponent<MeshRenderer>().sharedMaterial = defaultMaterial ?? (defaultMaterial = new Material(Shader.Find("Standard")));
 			if (type == PrimitiveType.Sphere) go.AddComponent<SphereCollider>();
 			else go.AddComponent<BoxCollider>();
 			return go;
@@ -242,7 +244,15 @@ namespace UnityEngine {
 	}
 
 	public class Component : Object {
-		public GameObject gameObject { get; internal set; }
+		GameObject owner;
+
+		/// <summary>
+		/// As in the engine, reading it from a destroyed component throws.
+		/// </summary>
+		public GameObject gameObject {
+			get { if (destroyed) throw new InvalidOperationException("The " + GetType().Name + " has been destroyed."); return owner; }
+			internal set { owner = value; }
+		}
 
 		public Transform transform { get { return gameObject.transform; } }
 
