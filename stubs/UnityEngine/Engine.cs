@@ -148,13 +148,25 @@ namespace UnityEngine {
 			GameObject go = obj as GameObject;
 			if (go != null) {
 				foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
-				foreach (Component c in go.components) c.destroyed = true;
+				foreach (Component c in go.components) {
+					SendOnDestroy(c);
+					c.destroyed = true;
+				}
 				go.transform.Attach(null);
 				scene.Remove(go);
 			} else if (obj is Component && !(obj is Transform)) {
+				SendOnDestroy(obj);
 				((Component)obj).gameObject.components.Remove((Component)obj);
 			}
 			obj.destroyed = true;
+		}
+
+		/// <summary>
+		/// OnDestroy goes to a behaviour that has woken, as it leaves.
+		/// </summary>
+		static void SendOnDestroy (Object obj) {
+			MonoBehaviour mb = obj as MonoBehaviour;
+			if (mb != null && mb.awoken) Call(mb, "OnDestroy", null);
 		}
 	}
 }
