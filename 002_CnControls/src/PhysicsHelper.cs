@@ -42,7 +42,7 @@ public class PhysicsHelper : Base
 		ArrayList hits = new ArrayList();
 		RaycastHit hit;
 
-		while (Physics.Raycast(newPoint, Vector3.down, out hit, Mathf.Infinity, (int)castAgainstLayers))
+		while (Physics.Raycast(newPoint, Vector3.down, out hit, Mathf.Infinity, castAgainstLayers))
 		{
 			newPoint = hit.point + offsetToFirst;
 			hits.Add(newPoint);
@@ -97,7 +97,7 @@ public class PhysicsHelper : Base
 	public static Vector3 FindVerticalPositionBelowPoint(Vector3 inPoint, LayerMask castAgainstLayers)
 	{
 		RaycastHit hit;
-		if (Physics.Raycast(inPoint, Vector3.down, out hit, Mathf.Infinity, (int)castAgainstLayers))
+		if (Physics.Raycast(inPoint, Vector3.down, out hit, Mathf.Infinity, castAgainstLayers))
 		{
 			// Trigger colliders are skipped by restarting 0.1 below their hit; any solid hit ends
 			// the search.
@@ -133,7 +133,7 @@ public class PhysicsHelper : Base
 		RaycastHit hit;
 		// The return value is ignored; on a miss the hit's collider is null, which callers must
 		// check.
-		Physics.Raycast(cameraRay.origin, cameraRay.direction, out hit, Mathf.Infinity, (int)mask);
+		Physics.Raycast(cameraRay.origin, cameraRay.direction, out hit, Mathf.Infinity, mask);
 
 		return hit;
 	}

@@ -116,7 +116,7 @@ public class S_ObjectSpawner<T, S> where T:Component where S:Component
             {
                 // A type mismatch only logs; Next is still used.
                 Debug.Log("Wrong Type Called For; " + spawnedObjs[obj.name].obj.GetType() + " :converting now to; " + typeof(T));
-                return spawnedObjs[obj.name].Next() as T;
+                return spawnedObjs[obj.name].Next();
             }
         }
         else
@@ -124,7 +124,7 @@ public class S_ObjectSpawner<T, S> where T:Component where S:Component
             // Unknown name: a one-instance pool is made, then the recursive SpawnObject finds it.
             MakeList(obj, 1);
 
-            return SpawnObject(obj) as T;
+            return SpawnObject(obj);
         }
     }
 

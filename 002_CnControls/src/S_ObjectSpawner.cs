@@ -88,7 +88,7 @@ public class S_ObjectSpawner<T> where T : Component
             else
             {
                 Debug.Log("Wrong Type Called For; " + spawnedObjs[obj.name].obj.GetType() + " :converting now to; " + typeof(T));
-                return spawnedObjs[obj.name].Next() as T;
+                return spawnedObjs[obj.name].Next();
             }
         }
         else
@@ -96,7 +96,7 @@ public class S_ObjectSpawner<T> where T : Component
             // For an unknown name, a pool of one is made, and the recursive call then finds it.
             MakeList(obj, 1);
 
-            return SpawnObject(obj) as T;
+            return SpawnObject(obj);
         }
     }
 
