@@ -9,8 +9,6 @@ public class ArrayListHelper : MonoBehaviour {
 	/// </summary>
 	public static ArrayList SortTransforms (ArrayList arrayList) {
 		
-		ArrayList unsortedArrayList = arrayList;
-
 		// sort the list
 		for (int i = 0; i < arrayList.Count - 1; i++) {
 			
@@ -26,6 +24,6 @@ public class ArrayListHelper : MonoBehaviour {
 			}
 		}
 		
-		return unsortedArrayList;
+		return arrayList;
 	}
 }

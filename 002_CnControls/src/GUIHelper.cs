@@ -24,9 +24,7 @@ public class GUIHelper : Base {
 	
 	public static Vector2 GetTextSize (string str, GUIStyle guiStyle) {
 		
-		Vector2 textSize = guiStyle.CalcSize(new GUIContent(str));
-		
-		return textSize;
+		return guiStyle.CalcSize(new GUIContent(str));
 	}
 	
 	public static Rect GetTextRect (string str) {
@@ -36,9 +34,7 @@ public class GUIHelper : Base {
 	public static Rect GetTextRect (string str, GUIStyle guiStyle) {
 		
 		Vector2 textSize = guiStyle.CalcSize(new GUIContent(str));
-		Rect textRect = new Rect(0, 0, textSize.x, textSize.y);
-		
-		return textRect;
+		return new Rect(0, 0, textSize.x, textSize.y);
 	}
 	
 	public static float GetTextWidth (string str) {
@@ -65,9 +61,7 @@ public class GUIHelper : Base {
 	
 	public static Vector2 GetButtonSize (string str, GUIStyle guiStyle) {
 		
-		Vector2 textSize = guiStyle.CalcSize(new GUIContent(str));
-		
-		return textSize;
+		return guiStyle.CalcSize(new GUIContent(str));
 	}
 	
 	public static Rect GetButtonRect (string str) {
@@ -77,9 +71,7 @@ public class GUIHelper : Base {
 	public static Rect GetButtonRect (string str, GUIStyle guiStyle) {
 		
 		Vector2 textSize = guiStyle.CalcSize(new GUIContent(str));
-		Rect textRect = new Rect(0, 0, textSize.x, textSize.y);
-		
-		return textRect;
+		return new Rect(0, 0, textSize.x, textSize.y);
 	}
 	
 	public static float GetButtonWidth (string str) {
@@ -260,9 +252,7 @@ public class GUIHelper : Base {
 	public static Rect GetBottomRightRect (Rect sourceRect, Rect itemRect, Vector2 offset) {
 		// The offset moves the item in from the right and bottom edges; positive values move it
 		// left and up.
-		Rect newRect = new Rect(sourceRect.width - (itemRect.width + offset.x), sourceRect.height - (itemRect.height + offset.y), itemRect.width, itemRect.height);
-		
-		return newRect;
+		return new Rect(sourceRect.width - (itemRect.width + offset.x), sourceRect.height - (itemRect.height + offset.y), itemRect.width, itemRect.height);
 	}
 	
 	public static Rect CameraRect () {

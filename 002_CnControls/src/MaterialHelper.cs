@@ -9,8 +9,7 @@ public class MaterialHelper {
 	public static Color GetMainColor (Material mat) {
 		if (HasMainColorProperty(mat)) {
 			
-			Color mainColor = mat.GetColor("_Color");
-			return mainColor;
+			return mat.GetColor("_Color");
 			
 		} else {
 			// A colour of -1 in every channel means the material has no _Color property.
@@ -22,8 +21,7 @@ public class MaterialHelper {
 		if (HasMainTextureProperty(mat)) {
 			
 			// A texture that is not a Texture2D comes back as null.
-			Texture2D mainTex = mat.GetTexture("_MainTex") as Texture2D;
-			return mainTex;
+			return mat.GetTexture("_MainTex") as Texture2D;
 		} else {
 			
 			return null;
@@ -40,8 +38,7 @@ public class MaterialHelper {
 	public static Texture2D GetBumpMapTexture (Material mat) {
 		if (HasBumpMapProperty(mat)) {
 			
-			Texture2D bumpTex = mat.GetTexture("_BumpMap") as Texture2D;
-			return bumpTex;
+			return mat.GetTexture("_BumpMap") as Texture2D;
 		} else {
 			
 			return null;
@@ -51,8 +48,7 @@ public class MaterialHelper {
 	public static Texture2D GetLightmapTexture (Material mat) {
 		if (HasLightMapProperty(mat)) {
 			
-			Texture2D lightmapTex = mat.GetTexture("_LightMap") as Texture2D;
-			return lightmapTex;
+			return mat.GetTexture("_LightMap") as Texture2D;
 		} else {
 			
 			return null;

@@ -18,15 +18,13 @@ public class ParseTools : MonoBehaviour
 	public static float GetFloatData(string line)
 	{
 		string strippedLine = StripLineTags(line);
-		float returnData = float.Parse(strippedLine, CultureInfo.InvariantCulture);
-		return returnData;
+		return float.Parse(strippedLine, CultureInfo.InvariantCulture);
 	}
 
 	public static int GetIntData(string line)
 	{
 		string strippedLine = StripLineTags(line);
-		int returnData = int.Parse(strippedLine);
-		return returnData;
+		return int.Parse(strippedLine);
 	}
 
 	public static Vector2 GetVector2Data(string line)
@@ -35,8 +33,7 @@ public class ParseTools : MonoBehaviour
 		// Splits on a single space; a double space yields an empty entry and float.Parse throws on
 		// it.
 		string[] data = strippedLine.Split(" "[0]);
-		Vector2 returnVector = new Vector2(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture));
-		return returnVector;
+		return new Vector2(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture));
 	}
 
 	public static Vector3 GetVector3Data(string line)
@@ -48,8 +45,7 @@ public class ParseTools : MonoBehaviour
 	{
 		string strippedLine = StripLineTags(line);
 		string[] data = strippedLine.Split(separator[0]);
-		Vector3 returnVector = new Vector3(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture), float.Parse(data[2], CultureInfo.InvariantCulture));
-		return returnVector;
+		return new Vector3(float.Parse(data[0], CultureInfo.InvariantCulture), float.Parse(data[1], CultureInfo.InvariantCulture), float.Parse(data[2], CultureInfo.InvariantCulture));
 	}
 
 	public static Color GetColorData(string line)
@@ -74,8 +70,7 @@ public class ParseTools : MonoBehaviour
 
 	public static string GetData(string line)
 	{
-		string returnString = StripLineTags(line);
-		return returnString;
+		return StripLineTags(line);
 	}
 
 	/// <summary>

@@ -18,7 +18,6 @@ public override void NewStart(){
 		foreach(GameObject go in o){  if (go.name == "LevelEnd"){
 				GameObject pre = Resources.Load("Portal/LevelEnd") as GameObject;
 				Transform transform = go.transform;
-				levelEndObject = go;		
 				levelEndObject = Instantiate(pre, transform.position, transform.rotation) as GameObject;
 				levelEndObject.transform.parent = transform;
 		}}
