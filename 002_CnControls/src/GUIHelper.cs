@@ -190,15 +190,15 @@ public class GUIHelper : Base {
 	}
 
     public static bool DrawButtonAtBottomRight (string text) {
-		return DrawButtonAtBottomRight(text, new Vector2(0, 0), GUI.skin.GetStyle("button"), CameraRect());
+		return DrawButtonAtBottomRight(text, Vector2.zero, GUI.skin.GetStyle("button"), CameraRect());
     }
 	
 	public static bool DrawButtonAtBottomRight (GUIStyle guiStyle) {
-		return DrawButtonAtBottomRight(string.Empty, new Vector2(0, 0), guiStyle, CameraRect());
+		return DrawButtonAtBottomRight(string.Empty, Vector2.zero, guiStyle, CameraRect());
     }
 	
 	public static bool DrawButtonAtBottomRight (GUIStyle guiStyle, Rect sourceRect) {
-		return DrawButtonAtBottomRight(string.Empty, new Vector2(0, 0), guiStyle, sourceRect);
+		return DrawButtonAtBottomRight(string.Empty, Vector2.zero, guiStyle, sourceRect);
     }
 	
 	public static bool DrawButtonAtBottomRight (string text, Vector2 offset) {
@@ -246,7 +246,7 @@ public class GUIHelper : Base {
     }
 	
 	public static Rect GetBottomRightRect (Rect sourceRect, Rect itemRect) {
-		return GetBottomRightRect(sourceRect, itemRect, new Vector2(0, 0));
+		return GetBottomRightRect(sourceRect, itemRect, Vector2.zero);
 	}
 	
 	public static Rect GetBottomRightRect (Rect sourceRect, Rect itemRect, Vector2 offset) {
