@@ -12,265 +12,265 @@ public class XDisplayRecords : MonoBehaviour {
 		// Keys follow "XL<n>RTime" and "XL<n>RMoves" for levels 1 to 18 and are read as strings. A
 		// missing key gives an empty string and falls back to "00:00" or "0", so an unplayed level
 		// 3 shows "TIME 00:00" and "MOVES 0".
-		string X;
-		X = PlayerPrefs.GetString("XL1RTime");
+		string level1Time;
+		level1Time = PlayerPrefs.GetString("XL1RTime");
 		// Only an exactly empty value is replaced; any other stored text is shown as it is.
-		if (X == "") {X = "00:00";}
-		String X2; 
-		X2 = PlayerPrefs.GetString("XL1RMoves");
-		if (X2 == "") {X2 = "0";}
-		string X3;
-		X3 = PlayerPrefs.GetString("XL2RTime");
-		if (X3 == "") {X3 = "00:00";}
-		String X4; 
-		X4 = PlayerPrefs.GetString("XL2RMoves");
-		if (X4 == "") {X4 = "0";}
-		string X5;
-		X5 = PlayerPrefs.GetString("XL3RTime");
-		if (X5 == "") {X5 = "00:00";}
-		String X6; 
-		X6 = PlayerPrefs.GetString("XL3RMoves");
-		if (X6 == "") {X6 = "0";}
-		string X7;
-		X7 = PlayerPrefs.GetString("XL4RTime");
-		if (X7 == "") {X7 = "00:00";}
-		String X8; 
-		X8 = PlayerPrefs.GetString("XL4RMoves");
-		if (X8 == "") {X8 = "0";}
-		string X9;
-		X9 = PlayerPrefs.GetString("XL5RTime");
-		if (X9 == "") {X9 = "00:00";}
-		String X10; 
-		X10 = PlayerPrefs.GetString("XL5RMoves");
-		if (X10 == "") {X10 = "0";}
-		string X11;
-		X11 = PlayerPrefs.GetString("XL6RTime");
-		if (X11 == "") {X11 = "00:00";}
-		String X12; 
-		X12 = PlayerPrefs.GetString("XL6RMoves");
-		if (X12 == "") {X12 = "0";}
-		string X13;
-		X13 = PlayerPrefs.GetString("XL7RTime");
-		if (X13 == "") {X13 = "00:00";}
-		String X14; 
-		X14 = PlayerPrefs.GetString("XL7RMoves");
-		if (X14 == "") {X14 = "0";}
-		string X15;
-		X15 = PlayerPrefs.GetString("XL8RTime");
-		if (X15 == "") {X15 = "00:00";}
-		String X16; 
-		X16 = PlayerPrefs.GetString("XL8RMoves");
-		if (X16 == "") {X16 = "0";}
-		string X17;
-		X17 = PlayerPrefs.GetString("XL9RTime");
-		if (X17 == "") {X17 = "00:00";}
-		String X18; 
-		X18 = PlayerPrefs.GetString("XL9RMoves");
-		if (X18 == "") {X18 = "0";}
-		string X19;
-		X19 = PlayerPrefs.GetString("XL10RTime");
-		if (X19 == "") {X19 = "00:00";}
-		String X20; 
-		X20 = PlayerPrefs.GetString("XL10RMoves");
-		if (X20 == "") {X20 = "0";}
-		string X21;
-		X21 = PlayerPrefs.GetString("XL11RTime");
-		if (X21 == "") {X21 = "00:00";}
-		String X22; 
-		X22 = PlayerPrefs.GetString("XL11RMoves");
-		if (X22 == "") {X22 = "0";}
-		string X23;
-		X23 = PlayerPrefs.GetString("XL12RTime");
-		if (X23 == "") {X23 = "00:00";}
-		String X24; 
-		X24 = PlayerPrefs.GetString("XL12RMoves");
-		if (X24 == "") {X24 = "0";}
-		string X25;
-		X25 = PlayerPrefs.GetString("XL13RTime");
-		if (X25 == "") {X25 = "00:00";}
-		String X26; 
-		X26 = PlayerPrefs.GetString("XL13RMoves");
-		if (X26 == "") {X26 = "0";}
-		string X27;
-		X27 = PlayerPrefs.GetString("XL14RTime");
-		if (X27 == "") {X27 = "00:00";}
-		String X28; 
-		X28 = PlayerPrefs.GetString("XL14RMoves");
-		if (X28 == "") {X28 = "0";}
-		string X29;
-		X29 = PlayerPrefs.GetString("XL15RTime");
-		if (X29 == "") {X29 = "00:00";}
-		String X30; 
-		X30 = PlayerPrefs.GetString("XL15RMoves");
-		if (X30 == "") {X30 = "0";}
-		string X31;
-		X31 = PlayerPrefs.GetString("XL16RTime");
-		if (X31 == "") {X31 = "00:00";}
-		String X32; 
-		X32 = PlayerPrefs.GetString("XL16RMoves");
-		if (X32 == "") {X32 = "0";}
-		string X33;
-		X33 = PlayerPrefs.GetString("XL17RTime");
-		if (X33 == "") {X33 = "00:00";}
-		String X34; 
-		X34 = PlayerPrefs.GetString("XL17RMoves");
-		if (X34 == "") {X34 = "0";}
-		string X35;
-		X35 = PlayerPrefs.GetString("XL18RTime");
-		if (X35 == "") {X35 = "00:00";}
-		String X36; 
-		X36 = PlayerPrefs.GetString("XL18RMoves");
-		if (X36 == "") {X36 = "0";}
+		if (level1Time == "") {level1Time = "00:00";}
+		string level1Moves; 
+		level1Moves = PlayerPrefs.GetString("XL1RMoves");
+		if (level1Moves == "") {level1Moves = "0";}
+		string level2Time;
+		level2Time = PlayerPrefs.GetString("XL2RTime");
+		if (level2Time == "") {level2Time = "00:00";}
+		string level2Moves; 
+		level2Moves = PlayerPrefs.GetString("XL2RMoves");
+		if (level2Moves == "") {level2Moves = "0";}
+		string level3Time;
+		level3Time = PlayerPrefs.GetString("XL3RTime");
+		if (level3Time == "") {level3Time = "00:00";}
+		string level3Moves; 
+		level3Moves = PlayerPrefs.GetString("XL3RMoves");
+		if (level3Moves == "") {level3Moves = "0";}
+		string level4Time;
+		level4Time = PlayerPrefs.GetString("XL4RTime");
+		if (level4Time == "") {level4Time = "00:00";}
+		string level4Moves; 
+		level4Moves = PlayerPrefs.GetString("XL4RMoves");
+		if (level4Moves == "") {level4Moves = "0";}
+		string level5Time;
+		level5Time = PlayerPrefs.GetString("XL5RTime");
+		if (level5Time == "") {level5Time = "00:00";}
+		string level5Moves; 
+		level5Moves = PlayerPrefs.GetString("XL5RMoves");
+		if (level5Moves == "") {level5Moves = "0";}
+		string level6Time;
+		level6Time = PlayerPrefs.GetString("XL6RTime");
+		if (level6Time == "") {level6Time = "00:00";}
+		string level6Moves; 
+		level6Moves = PlayerPrefs.GetString("XL6RMoves");
+		if (level6Moves == "") {level6Moves = "0";}
+		string level7Time;
+		level7Time = PlayerPrefs.GetString("XL7RTime");
+		if (level7Time == "") {level7Time = "00:00";}
+		string level7Moves; 
+		level7Moves = PlayerPrefs.GetString("XL7RMoves");
+		if (level7Moves == "") {level7Moves = "0";}
+		string level8Time;
+		level8Time = PlayerPrefs.GetString("XL8RTime");
+		if (level8Time == "") {level8Time = "00:00";}
+		string level8Moves; 
+		level8Moves = PlayerPrefs.GetString("XL8RMoves");
+		if (level8Moves == "") {level8Moves = "0";}
+		string level9Time;
+		level9Time = PlayerPrefs.GetString("XL9RTime");
+		if (level9Time == "") {level9Time = "00:00";}
+		string level9Moves; 
+		level9Moves = PlayerPrefs.GetString("XL9RMoves");
+		if (level9Moves == "") {level9Moves = "0";}
+		string level10Time;
+		level10Time = PlayerPrefs.GetString("XL10RTime");
+		if (level10Time == "") {level10Time = "00:00";}
+		string level10Moves; 
+		level10Moves = PlayerPrefs.GetString("XL10RMoves");
+		if (level10Moves == "") {level10Moves = "0";}
+		string level11Time;
+		level11Time = PlayerPrefs.GetString("XL11RTime");
+		if (level11Time == "") {level11Time = "00:00";}
+		string level11Moves; 
+		level11Moves = PlayerPrefs.GetString("XL11RMoves");
+		if (level11Moves == "") {level11Moves = "0";}
+		string level12Time;
+		level12Time = PlayerPrefs.GetString("XL12RTime");
+		if (level12Time == "") {level12Time = "00:00";}
+		string level12Moves; 
+		level12Moves = PlayerPrefs.GetString("XL12RMoves");
+		if (level12Moves == "") {level12Moves = "0";}
+		string level13Time;
+		level13Time = PlayerPrefs.GetString("XL13RTime");
+		if (level13Time == "") {level13Time = "00:00";}
+		string level13Moves; 
+		level13Moves = PlayerPrefs.GetString("XL13RMoves");
+		if (level13Moves == "") {level13Moves = "0";}
+		string level14Time;
+		level14Time = PlayerPrefs.GetString("XL14RTime");
+		if (level14Time == "") {level14Time = "00:00";}
+		string level14Moves; 
+		level14Moves = PlayerPrefs.GetString("XL14RMoves");
+		if (level14Moves == "") {level14Moves = "0";}
+		string level15Time;
+		level15Time = PlayerPrefs.GetString("XL15RTime");
+		if (level15Time == "") {level15Time = "00:00";}
+		string level15Moves; 
+		level15Moves = PlayerPrefs.GetString("XL15RMoves");
+		if (level15Moves == "") {level15Moves = "0";}
+		string level16Time;
+		level16Time = PlayerPrefs.GetString("XL16RTime");
+		if (level16Time == "") {level16Time = "00:00";}
+		string level16Moves; 
+		level16Moves = PlayerPrefs.GetString("XL16RMoves");
+		if (level16Moves == "") {level16Moves = "0";}
+		string level17Time;
+		level17Time = PlayerPrefs.GetString("XL17RTime");
+		if (level17Time == "") {level17Time = "00:00";}
+		string level17Moves; 
+		level17Moves = PlayerPrefs.GetString("XL17RMoves");
+		if (level17Moves == "") {level17Moves = "0";}
+		string level18Time;
+		level18Time = PlayerPrefs.GetString("XL18RTime");
+		if (level18Time == "") {level18Time = "00:00";}
+		string level18Moves; 
+		level18Moves = PlayerPrefs.GetString("XL18RMoves");
+		if (level18Moves == "") {level18Moves = "0";}
 
 	
 
 		// Line breaks are written as the token "NEWLINE" and swapped in afterwards. Level blocks
 		// are separated by one blank line.
-		String xText =
+		string xText =
 			"LEVEL 1"
 				+ "NEWLINE"
-				+ "TIME " +X 
+				+ "TIME " +level1Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X2 
+				+ "MOVES " + level1Moves 
 				+ "NEWLINE"
 				+ "NEWLINE" 
 
 				+ "LEVEL 2"
 				+ "NEWLINE"
-				+ "TIME " +X3 
+				+ "TIME " +level2Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X4 
+				+ "MOVES " + level2Moves 
 				+ "NEWLINE"
 				+ "NEWLINE" 
 
 				+ "LEVEL 3"
 				+ "NEWLINE"
-				+ "TIME " +X5 
+				+ "TIME " +level3Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X6 
+				+ "MOVES " + level3Moves 
 				+ "NEWLINE"
 				+ "NEWLINE" 
 
 				+ "LEVEL 4"
 				+ "NEWLINE"
-				+ "TIME " +X7 
+				+ "TIME " +level4Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X8 
+				+ "MOVES " + level4Moves 
 				+ "NEWLINE"
 				+ "NEWLINE" 
 
 				+ "LEVEL 5"
 				+ "NEWLINE"
-				+ "TIME " +X9 
+				+ "TIME " +level5Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X10 
+				+ "MOVES " + level5Moves 
 				+ "NEWLINE"
 				+ "NEWLINE" 
 
 				+ "LEVEL 6"
 				+ "NEWLINE"
-				+ "TIME " +X11 
+				+ "TIME " +level6Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X12 
+				+ "MOVES " + level6Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 7"
 				+ "NEWLINE"
-				+ "TIME " +X13 
+				+ "TIME " +level7Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X14 
+				+ "MOVES " + level7Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 8"
 				+ "NEWLINE"
-				+ "TIME " +X15 
+				+ "TIME " +level8Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X16 
+				+ "MOVES " + level8Moves 
 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 9"
 				+ "NEWLINE"
-				+ "TIME " +X17 
+				+ "TIME " +level9Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X18 
+				+ "MOVES " + level9Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 10"
 				+ "NEWLINE"
-				+ "TIME " +X19 
+				+ "TIME " +level10Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X20 
+				+ "MOVES " + level10Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 11"
 				+ "NEWLINE"
-				+ "TIME " +X21 
+				+ "TIME " +level11Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X22 
+				+ "MOVES " + level11Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 12"
 				+ "NEWLINE"
-				+ "TIME " +X23 
+				+ "TIME " +level12Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X24 
+				+ "MOVES " + level12Moves 
 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 13"
 				+ "NEWLINE"
-				+ "TIME " +X25 
+				+ "TIME " +level13Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X26 
+				+ "MOVES " + level13Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 14"
 				+ "NEWLINE"
-				+ "TIME " +X27 
+				+ "TIME " +level14Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X28 
+				+ "MOVES " + level14Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 15"
 				+ "NEWLINE"
-				+ "TIME " +X29 
+				+ "TIME " +level15Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X30 
+				+ "MOVES " + level15Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 16"
 				+ "NEWLINE"
-				+ "TIME " +X31 
+				+ "TIME " +level16Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X32 
+				+ "MOVES " + level16Moves 
 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 17"
 				+ "NEWLINE"
-				+ "TIME " +X33 
+				+ "TIME " +level17Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X34 
+				+ "MOVES " + level17Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
 				+ "LEVEL 18"
 				+ "NEWLINE"
-				+ "TIME " +X35 
+				+ "TIME " +level18Time 
 				+ "NEWLINE" 
-				+ "MOVES " + X36 
+				+ "MOVES " + level18Moves 
 				+ "NEWLINE" 
 				+ "NEWLINE" 
 
