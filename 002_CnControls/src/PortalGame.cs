@@ -13,13 +13,13 @@ public override void NewAwake(){
 		Physics.gravity = new Vector3(0, -9.81f, 0);
 }
 public override void NewStart(){
-		GameObject[] o = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+		GameObject[] allObjects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
 		// Each object named exactly "LevelEnd" gets its own exit placed as its child.
-		foreach(GameObject go in o){  if (go.name == "LevelEnd"){
-				GameObject pre = Resources.Load("Portal/LevelEnd") as GameObject;
-				Transform transform = go.transform;
-				levelEndObject = Instantiate(pre, transform.position, transform.rotation) as GameObject;
-				levelEndObject.transform.parent = transform;
+		foreach(GameObject go in allObjects){  if (go.name == "LevelEnd"){
+				GameObject prefab = Resources.Load("Portal/LevelEnd") as GameObject;
+				Transform goTFM = go.transform;
+				levelEndObject = Instantiate(prefab, goTFM.position, goTFM.rotation) as GameObject;
+				levelEndObject.transform.parent = goTFM;
 		}}
 		SetupCursor();
 }

@@ -21,18 +21,18 @@ public class adm2 : MonoBehaviour {
         	zone = null;
 	    }
 
-    	ShowOptions _so = new ShowOptions();
-    	_so.resultCallback = AdCallbackhandler;
+    	ShowOptions options = new ShowOptions();
+    	options.resultCallback = AdCallbackhandler;
 
     	if(Advertisement.isReady(zone)) {
-       	 Advertisement.Show(zone, _so);
+       	 Advertisement.Show(zone, options);
     	}
 }
 
 
-private void AdCallbackhandler(ShowResult r) {
+private void AdCallbackhandler(ShowResult result) {
 
-    	switch(r) {
+    	switch(result) {
         case ShowResult.Finished:
             Debug.Log("Ad Finished. Rewarding player...");
             break;
