@@ -43,9 +43,7 @@ public class MathHelper : MonoBehaviour {
 		}
 		
 		// get percentage of this value
-		float returnValue = 1 - ((highVal - curVal)/(highVal - lowVal));
-	
-		return returnValue;
+		return 1 - ((highVal - curVal)/(highVal - lowVal));
 	}
 	
 	/// <summary>
